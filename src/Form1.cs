@@ -56,18 +56,14 @@ namespace BoxAddsDeletes
             var picked = lines.GetRange(first, count).Select(l => l.TrimEnd()).ToArray();
             var inner = picked.Skip(1).Take(count - 2)
                 .Select(l => l.Substring(Math.Min(l.Length, mark.Length + 1)).TrimEnd(mark[0]).TrimEnd()).ToArray();
-            if (add)
-            {
-                inner = Box(picked);
-            }
-            else if (count < 3 || !Box(inner).SequenceEqual(picked))
+            if (!add && (count < 3 || !Box(inner).SequenceEqual(picked)))
             {
                 MessageBox.Show("  The selected lines are not a box.\n\n  Nothing was changed.", "Box Adds/Deletes: Selection Error",
                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             lines.RemoveRange(first, count);
-            lines.InsertRange(first, inner);
+            lines.InsertRange(first, add ? Box(picked) : inner);
             text.Lines = lines.ToArray();
             if (file != null)
             {
